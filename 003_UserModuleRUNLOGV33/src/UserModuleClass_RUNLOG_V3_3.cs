@@ -144,8 +144,8 @@ namespace UserModule_RUNLOG_V3_3
             
         
         /// <summary>
-        /// Builds its string from EVENT_STAMP[1], the session-start stamp, in the same form as
-        /// FNBUILDDVRSTRING.
+        /// Builds its string from EVENT_STAMP[RUN_EVENT], the stamp of the pressed line, in the
+        /// same form as FNBUILDDVRSTRING.
         /// </summary>
         CrestronString FNBUILDDVRSTRING_5( SplusExecutionContext __context__, RunLogState RUN , ushort RUN_EVENT )  
             { 
@@ -153,7 +153,7 @@ namespace UserModule_RUNLOG_V3_3
             TEMPSTRING  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
             
             __context__.SourceCodeLine = 107;
-            MakeString ( TEMPSTRING , "{0}", Functions.Left ( FNREPLACE( __context__, RUN.EVENT_STAMP [ 1 ] , "/" , "-" ) , (int)( 16 ) ) ) ; 
+            MakeString ( TEMPSTRING , "{0}", Functions.Left ( FNREPLACE( __context__, RUN.EVENT_STAMP [ RUN_EVENT ] , "/" , "-" ) , (int)( 16 ) ) ) ; 
             __context__.SourceCodeLine = 108;
             return ( TEMPSTRING ) ; 
             
@@ -161,8 +161,8 @@ namespace UserModule_RUNLOG_V3_3
             
         
         /// <summary>
-        /// Builds its string from EVENT_STAMP[1], the session-start stamp, in the same form as
-        /// FNBUILDDVRSTRING.
+        /// Builds its string from EVENT_STAMP[RUN_EVENT], the stamp of the pressed line, in the
+        /// same form as FNBUILDDVRSTRING.
         /// </summary>
         CrestronString FNBUILDDVRSTRING_10( SplusExecutionContext __context__, RunLogState RUN , ushort RUN_EVENT )  
             { 
@@ -170,7 +170,7 @@ namespace UserModule_RUNLOG_V3_3
             TEMPSTRING  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
             
             __context__.SourceCodeLine = 114;
-            MakeString ( TEMPSTRING , "{0}", Functions.Left ( FNREPLACE( __context__, RUN.EVENT_STAMP [ 1 ] , "/" , "-" ) , (int)( 16 ) ) ) ; 
+            MakeString ( TEMPSTRING , "{0}", Functions.Left ( FNREPLACE( __context__, RUN.EVENT_STAMP [ RUN_EVENT ] , "/" , "-" ) , (int)( 16 ) ) ) ; 
             __context__.SourceCodeLine = 116;
             return ( TEMPSTRING ) ; 
             

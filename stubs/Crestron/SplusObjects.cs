@@ -246,7 +246,7 @@ namespace Crestron.Logos.SplusObjects
         public static void Pulse(ushort hundredths, DigitalOutput output)
         {
             output.Value = 1;
-            System.Threading.Tasks.Task.Delay(hundredths * 10).ContinueWith(done => output.Value = 0);
+            new Thread(() => { Thread.Sleep(hundredths * 10); output.Value = 0; }) { IsBackground = true }.Start();
         }
     }
 }
