@@ -20,6 +20,11 @@ namespace Crestron.Logos.SplusObjects
         int ArrayIndex { get; set; }
     }
 
+    /// <summary>The processor's debug library; the audio controller names it but calls nothing of it.</summary>
+    public static class Debug
+    {
+    }
+
     public class SplusExecutionContext
     {
         public int SourceCodeLine { get; set; }

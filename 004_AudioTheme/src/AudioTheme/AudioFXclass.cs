@@ -142,8 +142,8 @@ namespace AudioTheme
         public static void setFiletoPol(int index)
         {
             CrestronConsole.PrintLine("POL index {0} ", POLVisibleFileSelected);
-            // index must be a key of POL_SRL_BackingDict (1..Count-1 of the POL files). Any other
-            // value throws KeyNotFoundException.
+            // index must be a key of POL_SRL_BackingDict (1..Count, the k-th POL file at key k).
+            // Any other value throws KeyNotFoundException.
             CrestronConsole.PrintLine("Setting Pol to {0}", POL_SRL_BackingDict[index].Button);
 
             PatternOfLife = POL_SRL_BackingDict[index];
@@ -269,9 +269,8 @@ namespace AudioTheme
             // reloaded from it. themes must not be null here.
             CurrentThemeName = themes[CurrentTheme].Title;
             CurrentThemeImageHttpPath = themes[CurrentTheme].image;
-            // Needs at least two POL files in the theme, because position 1 is the second file
-            // found.
-            PatternOfLife = themes[CurrentTheme].PatternOfLifeFiles[1];
+            // Defaults to the first POL file found, so the theme needs at least one.
+            PatternOfLife = themes[CurrentTheme].PatternOfLifeFiles[0];
             EndofSession = themes[CurrentTheme].EndofSession;
 
         }
@@ -700,7 +699,7 @@ namespace AudioTheme
                 using (XSigTokenStreamWriter xSigMs = new XSigTokenStreamWriter(ms, true))
                 {
 
-                    for (int i = 1; i < themes[CurrentTheme].SoundFXFiles.Count; i++)
+                    for (int i = 0; i < themes[CurrentTheme].SoundFXFiles.Count; i++)
                     {
                         bool fileTagged = false;
                         // A file is shown when any of its tags is active. A file with no tags has
@@ -759,17 +758,17 @@ namespace AudioTheme
 
 
 
-                    // POL list keys and joins use the file's list position starting at 1, so
-                    // setFiletoPol(i) returns PatternOfLifeFiles[i].
-                    for (int i = 1; i < themes[CurrentTheme].PatternOfLifeFiles.Count; i++)
+                    // POL list keys and joins are the file's list position plus 1, so
+                    // setFiletoPol(k) returns PatternOfLifeFiles[k - 1], the k-th file.
+                    for (int i = 0; i < themes[CurrentTheme].PatternOfLifeFiles.Count; i++)
                     {
                         CrestronConsole.PrintLine("POL: {0}", themes[CurrentTheme].PatternOfLifeFiles[i].Button);
 
-                        POL_SRL_BackingDict.Add(i, themes[CurrentTheme].PatternOfLifeFiles[i]);
+                        POL_SRL_BackingDict.Add(i + 1, themes[CurrentTheme].PatternOfLifeFiles[i]);
 
                         xSigMs.WriteXSigData(new XSigToken[]
                         {
-                            new XSigSerialToken(i, themes[CurrentTheme].PatternOfLifeFiles[i].Button)
+                            new XSigSerialToken(i + 1, themes[CurrentTheme].PatternOfLifeFiles[i].Button)
                         });
                     }
                 }

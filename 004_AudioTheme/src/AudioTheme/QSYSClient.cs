@@ -13,8 +13,15 @@ namespace AudioTheme {
         public static NetworkStream _tcp_stream;
         private static System.Threading.Timer _poll;
 
+        /// <summary>
+        /// The core's address, from the QSYS_CORE_ADDRESS environment variable, else 192.168.20.19.
+        /// </summary>
+        private static string CoreAddress {
+            get { return Environment.GetEnvironmentVariable("QSYS_CORE_ADDRESS") ?? "192.168.20.19"; }
+        }
+
         public static void Initialize() {
-            var tcp = new TcpClient("192.168.20.19", 1710);
+            var tcp = new TcpClient(CoreAddress, 1710);
             _tcp_stream = tcp.GetStream();
 
             // Fires at once and then every 5000 ms, each time sending a NoOp and then a
@@ -206,7 +213,7 @@ namespace AudioTheme {
                 client.AllowStreamBuffering = true;
                 client.Credentials = new System.Net.NetworkCredential("Guest", "");
                 string name = "Audio/Klaxon_Endofsession_EOS.wav";
-                client.UploadFile("http://192.168.20.19/cgi-bin/media_put?file=" + name, "PUT", uploadingfile);
+                client.UploadFile("http://" + CoreAddress + "/cgi-bin/media_put?file=" + name, "PUT", uploadingfile);
             }
         }
     }
