@@ -76,4 +76,83 @@ public class AudioControllerTests
         QSYSClient.setFile();
         Assert.Equal("RIFF klaxon", File.ReadAllText(Path.Combine(Processor.Media, "Audio", "Klaxon_Endofsession_EOS.wav")));
     }
+
+    private const string Dungeon = "Audio/AudioThemes/Castle_Theme/Dungeon_SubTheme/";
+
+    private void UseDungeon()
+    {
+        _panel.Send("analog PREVIEWTHEME " + (System.Array.IndexOf(_themes, "Dungeon") + 1), "push CHANGETHEME");
+    }
+
+    [Fact]
+    public void TagTogglesFilterTheSoundListAndClearFiltersShowsAll()
+    {
+        UseDungeon();
+        var lines = _panel.Send("push TAGTOGGLEBUTTONS[1]");
+        Assert.Equal("SFXTAGSIG = \\xA0n", lines[0]);
+        Assert.Equal(Processor.Serials(new[] { "Gate" }.Concat(Processor.Listed("Castle_Theme/Dungeon_SubTheme/Dungeon_SFX"))), Value(lines, "SFXXSIG"));
+        Assert.Equal("SFXFILEITEMCOUNT = 3", lines[2]);
+
+        lines = _panel.Send("push TAGTOGGLEBUTTONS[2]", "push TAGTOGGLEBUTTONS[3]", "push TAGTOGGLEBUTTONS[4]", "push TAGTOGGLEBUTTONS[5]");
+        Assert.Equal("SFXXSIG = ", lines[lines.Count - 2]);
+        Assert.Equal("SFXFILEITEMCOUNT = 0", lines.Last());
+
+        lines = _panel.Send("push CLEARFILTERS");
+        Assert.StartsWith("SFXTAGSIG = \\xC8\\x00Siren\\xFF\\x80d\\x80n", lines[0]);
+        Assert.Equal("SFXFILEITEMCOUNT = 4", lines.Last());
+    }
+
+    [Fact]
+    public void UnknownTagButtonChangesNothing()
+    {
+        UseDungeon();
+        Assert.Empty(_panel.Send("push TAGTOGGLEBUTTONS[20]"));
+        Assert.Equal("SFXTAGSIG = \\xA0n", _panel.Send("push TAGTOGGLEBUTTONS[1]")[0]);
+    }
+
+    [Fact]
+    public void SelectedFileGoesOnAPageButtonAndPlaysOnTheSfxPlayer()
+    {
+        Assert.Equal(new[] { "SFXBUTTONSSIG = " + Processor.Serials(Enumerable.Repeat("Empty", 12)) }, _panel.Send("analog SFXSELECTED 0", "push SFXBUTTONS[3]"));
+        Assert.Equal(new[] { "SFXBUTTONSSIG = \\xC8\\x02Gate\\xFF" }, _panel.Send("analog SFXSELECTED 2", "push SFXBUTTONS[3]"));
+        _panel.Send("push SFXMAINPAGEBTNS[3]");
+        Processor.AssertCoreReceived("SFX output 3 plays Audio/AudioThemes/Castle_Theme/Castle_SFX/Gate_Metal_Exterior.wav (once)");
+    }
+
+    [Fact]
+    public void SelectedFileGoesOnATriggerAndClearTriggersEmptiesThem()
+    {
+        Assert.Equal(new[] { "SFXTRIGGERBUTTONSSIG = \\xC8\\x01Alarm\\xFF" }, _panel.Send("analog SFXSELECTED 1", "push SFXTRIGGERBUTTONS[2]"));
+        _panel.Send("push SFXTRIGGERS[2]");
+        Processor.AssertCoreReceived("TRIGGERS output 2 plays Audio/AudioThemes/Common_SFX/Alarm_Siren.wav (once)");
+        Assert.Equal(new[] { "SFXTRIGGERBUTTONSSIG = " + Processor.Serials(Enumerable.Repeat("Empty", 7)) }, _panel.Send("push SFXCLEARTRIGGERS"));
+    }
+
+    [Fact]
+    public void PatternOfLifeIsChosenByPositionAndLoops()
+    {
+        UseDungeon();
+        var files = Directory.GetFiles(Path.Combine(Processor.Root, "user", Dungeon.Substring(6), "Dungeon_POL")).Select(Path.GetFileName).ToArray();
+        Assert.Equal(new[] { "POLNAME = " + files[1].Split('_')[0] }, _panel.Send("analog POLSELECTED 2"));
+        _panel.Send("push PLAYPOL");
+        Processor.AssertCoreReceived("POL_EOS output 1 plays " + Dungeon + "Dungeon_POL/" + files[1] + " (loop)");
+    }
+
+    [Fact]
+    public void IlluminationButtonsPlayTheirOwnSounds()
+    {
+        _panel.Send("push ILLUM1");
+        Processor.AssertCoreReceived("TRIGGERS output 1 plays Audio/AudioThemes/Special_SFX/Illum1.wav (once)");
+        _panel.Send("push ILLUM2");
+        Processor.AssertCoreReceived("TRIGGERS output 1 plays Audio/AudioThemes/Special_SFX/Illum2.wav (once)");
+    }
+
+    [Fact]
+    public void EndOfSessionStopsThePlayersAndPlaysTheThemeEnding()
+    {
+        _panel.Send("push ENDOFSESSION");
+        Processor.AssertCoreReceived("SFX output 8 stopped");
+        Processor.AssertCoreReceived("TRIGGERS output 7 stopped");
+        Processor.AssertCoreReceived("POL_EOS output 1 plays Audio/AudioThemes/Castle_Theme/EndOfSession.Wav (once)");
+    }
 }

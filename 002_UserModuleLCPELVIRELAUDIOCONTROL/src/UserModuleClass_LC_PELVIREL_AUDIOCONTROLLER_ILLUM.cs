@@ -158,7 +158,7 @@ namespace UserModule_LC_PELVIREL_AUDIOCONTROLLER_ILLUM
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 
-                AudioTheme.AudioFXclass . playIllum1 ( ) ; 
+                AudioTheme.AudioFXclass . playIllum2 ( ) ; 
                 
                 
             }

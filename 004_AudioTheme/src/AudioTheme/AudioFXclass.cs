@@ -689,10 +689,10 @@ namespace AudioTheme
         public static void updatevisibleSFXItems()
         {
             SFX_SRL_BackingDict.Clear();
-            // Visible items are numbered from 1. After the loop this value is one past the last
-            // key, so three matching files give keys 1–3 and a value of 4. It is set to 0 when
-            // nothing matched.
-            SFXfileitemcount = 1;
+            // Visible items are numbered from 1. After the loop this value is the last key, the
+            // number of listed files, so three matching files give keys 1–3 and a value of 3. It
+            // is 0 when nothing matched.
+            SFXfileitemcount = 0;
             bool foundTaggedfile = false;
             using (MemoryStream ms = new MemoryStream())
             {
@@ -722,13 +722,12 @@ namespace AudioTheme
 
                         if (fileTagged)
                         {
+                            SFXfileitemcount++;
                             SFX_SRL_BackingDict.Add(SFXfileitemcount, themes[CurrentTheme].SoundFXFiles[i]);
                             xSigMs.WriteXSigData(new XSigToken[]
                             {
                                 new XSigSerialToken(SFXfileitemcount, themes[CurrentTheme].SoundFXFiles[i].Button)
                             });
-
-                            SFXfileitemcount++;
 
 
                         }
