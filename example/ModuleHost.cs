@@ -20,6 +20,7 @@ namespace ModuleHostProgram
             typeof(UserModule_LIGHTING_CONTROLLER_MASTER_V3_0.UserModuleClass_LIGHTING_CONTROLLER_MASTER_V3_0),
             typeof(UserModule_RUNLOG_V3_3.UserModuleClass_RUNLOG_V3_3),
             typeof(UserModule_LC_PELVIREL_AUDIOCONTROLLER_ILLUM.UserModuleClass_LC_PELVIREL_AUDIOCONTROLLER_ILLUM),
+            typeof(UserModule_LC_PELVIREL_LAYOUTS.UserModuleClass_LC_PELVIREL_LAYOUTS),
         };
 
         private readonly SplusObject _module;
