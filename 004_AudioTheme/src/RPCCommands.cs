@@ -32,18 +32,14 @@ public class LoopPlaySingle : IRPCCommand {
     public string Method { get { return "LoopPlayer.Start"; } }
     public QsysFile[] Files { get; set; }
     public string Name { get; set; }
-    public bool Loop { get { return false; } }
+    public virtual bool Loop { get { return false; } }
 }
 
 /// <summary>
 /// Starts the files on the named loop player, looping.
 /// </summary>
-public class LoopPlayLoop : IRPCCommand {
-    [JsonIgnore]
-    public string Method { get { return "LoopPlayer.Start"; } }
-    public QsysFile[] Files { get; set; }
-    public string Name { get; set; }
-    public bool Loop { get { return true; } }
+public class LoopPlayLoop : LoopPlaySingle {
+    public override bool Loop { get { return true; } }
 }
 
 /// <summary>

@@ -145,26 +145,28 @@ namespace Crestron.Logos.SplusObjects
         }
     }
 
-    public class DigitalInput : ISignal
+    /// <summary>A digital or analog join of a module.</summary>
+    public abstract class Signal : ISignal
     {
-        public DigitalInput(uint join, SplusObject owner) : this(join, join, owner) { }
-        public DigitalInput(uint join, uint arrayBase, SplusObject owner) { Join = join; ArrayBase = arrayBase; }
+        protected Signal(uint join, uint arrayBase) { Join = join; ArrayBase = arrayBase; }
         public uint Join { get; private set; }
         public uint ArrayBase { get; private set; }
         public int ArrayIndex { get; set; }
+    }
+
+    public class DigitalInput : Signal
+    {
+        public DigitalInput(uint join, SplusObject owner) : base(join, join) { }
+        public DigitalInput(uint join, uint arrayBase, SplusObject owner) : base(join, arrayBase) { }
         public ushort Value { get; set; }
         public List<InputChangeHandlerWrapper> OnDigitalPush = new List<InputChangeHandlerWrapper>();
         public List<InputChangeHandlerWrapper> OnDigitalRelease = new List<InputChangeHandlerWrapper>();
         public List<InputChangeHandlerWrapper> OnDigitalChange = new List<InputChangeHandlerWrapper>();
     }
 
-    public class AnalogInput : ISignal
+    public class AnalogInput : Signal
     {
-        public AnalogInput(uint join, SplusObject owner) : this(join, join, owner) { }
-        public AnalogInput(uint join, uint arrayBase, SplusObject owner) { Join = join; ArrayBase = arrayBase; }
-        public uint Join { get; private set; }
-        public uint ArrayBase { get; private set; }
-        public int ArrayIndex { get; set; }
+        public AnalogInput(uint join, SplusObject owner) : base(join, join) { }
         public ushort UshortValue { get; set; }
         public int IntValue { get { return UshortValue; } }
         public List<InputChangeHandlerWrapper> OnAnalogChange = new List<InputChangeHandlerWrapper>();
@@ -178,14 +180,12 @@ namespace Crestron.Logos.SplusObjects
         public int ArrayIndex { get; set; }
     }
 
-    public class DigitalOutput : ISignal
+    /// <summary>A digital or analog output; the host is told of each change of its value.</summary>
+    public abstract class ValueOutput : Signal
     {
         private readonly SplusObject _owner;
         private ushort _value;
-        public DigitalOutput(uint join, SplusObject owner) { Join = join; ArrayBase = join; _owner = owner; }
-        public uint Join { get; private set; }
-        public uint ArrayBase { get; private set; }
-        public int ArrayIndex { get; set; }
+        protected ValueOutput(uint join, SplusObject owner) : base(join, join) { _owner = owner; }
         public ushort Value
         {
             get { return _value; }
@@ -193,19 +193,14 @@ namespace Crestron.Logos.SplusObjects
         }
     }
 
-    public class AnalogOutput : ISignal
+    public class DigitalOutput : ValueOutput
     {
-        private readonly SplusObject _owner;
-        private ushort _value;
-        public AnalogOutput(uint join, SplusObject owner) { Join = join; ArrayBase = join; _owner = owner; }
-        public uint Join { get; private set; }
-        public uint ArrayBase { get; private set; }
-        public int ArrayIndex { get; set; }
-        public ushort Value
-        {
-            get { return _value; }
-            set { if (_value == value) return; _value = value; _owner.RaiseOutputChanged(this, value.ToString()); }
-        }
+        public DigitalOutput(uint join, SplusObject owner) : base(join, owner) { }
+    }
+
+    public class AnalogOutput : ValueOutput
+    {
+        public AnalogOutput(uint join, SplusObject owner) : base(join, owner) { }
     }
 
     public class StringOutput : CrestronString, ISignal
