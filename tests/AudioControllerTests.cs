@@ -6,7 +6,7 @@ using Xunit;
 [Collection("Processor")]
 public class AudioControllerTests
 {
-    private const string Images = "http://127.0.0.1:9001/images/audiothemes/";
+    private static readonly string Images = "http://" + Processor.Address + ":9001/images/audiothemes/";
     private readonly Panel _panel;
     private readonly string[] _themes;
 
@@ -29,7 +29,7 @@ public class AudioControllerTests
         Assert.Equal(new[] { "THEMESXSIG", "CURRENTPROCESSORIP", "CURRENTTHEME", "CURRENTTHEMEIMAGE", "POLXSIG", "SFXXSIG", "SFXTAGSIG", "SFXBUTTONSSIG", "SFXTRIGGERBUTTONSSIG", "SFXFILEITEMCOUNT" },
             lines.Select(l => l.Split(' ')[0]));
         Assert.Equal(Processor.Serials(_themes), Value(lines, "THEMESXSIG"));
-        Assert.Equal("127.0.0.1", Value(lines, "CURRENTPROCESSORIP"));
+        Assert.Equal(Processor.Address, Value(lines, "CURRENTPROCESSORIP"));
         Assert.Equal(_themes[0], Value(lines, "CURRENTTHEME"));
         Assert.Equal(Images + _themes[0] + ".png", Value(lines, "CURRENTTHEMEIMAGE"));
         Assert.True(File.Exists(Path.Combine(Processor.Root, "html", "images", "audiothemes", _themes[0] + ".png")));

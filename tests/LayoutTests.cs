@@ -22,7 +22,7 @@ public class LayoutTests
 
     private string Root(int layout)
     {
-        return "http://127.0.0.1:9001/layouts/" + _layouts[layout - 1];
+        return "http://" + Processor.Address + ":9001/layouts/" + _layouts[layout - 1];
     }
 
     private string[] Thumbnails(int layout, int active = 0)

@@ -22,6 +22,10 @@ public static class Processor
     public static readonly string Media = Path.Combine(Path.GetTempPath(), "core-media-" + Guid.NewGuid().ToString("N"));
     public static readonly QsysCore Core = new QsysCore(Media, line => { lock (CoreLines) CoreLines.Add(line); });
     public static string Root;
+
+    /// <summary>This machine's first IPv4 address, which the program's image URLs use.</summary>
+    public static readonly string Address = System.Net.Dns.GetHostEntry(System.Net.Dns.GetHostName()).AddressList
+        .First(a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).ToString();
     private static int _mark;
 
     static Processor()
