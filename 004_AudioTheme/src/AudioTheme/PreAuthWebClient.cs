@@ -11,7 +11,6 @@ namespace AudioTheme {
 
         protected override WebRequest GetWebRequest(Uri address) {
             var request = base.GetWebRequest(address);
-            request.PreAuthenticate = true;
             var http = request as HttpWebRequest;
             if (http != null) {
                 http.AllowWriteStreamBuffering = AllowStreamBuffering;
