@@ -117,8 +117,8 @@ namespace Crestron.Logos.SplusObjects
         protected void SetString(CrestronString source, int position, CrestronString destination)
         {
             string text = destination.ToString().PadRight(position - 1);
-            string tail = text.Length > position - 1 + source.ToString().Length ? text.Substring(position - 1 + source.ToString().Length) : "";
-            destination.UpdateValue(text.Substring(0, position - 1) + source + tail);
+            int end = position - 1 + source.ToString().Length;
+            destination.UpdateValue(text.Substring(0, position - 1) + source + (text.Length > end ? text.Substring(end) : ""));
         }
     }
 
