@@ -19,8 +19,6 @@ namespace ModuleHostProgram
             string line;
             while ((line = Console.ReadLine()) != null)
                 host.Execute(line);
-            // The processor stops here, even where a module left threads running.
-            Environment.Exit(0);
             return 0;
         }
     }

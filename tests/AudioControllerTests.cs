@@ -155,4 +155,45 @@ public class AudioControllerTests
         Processor.AssertCoreReceived("TRIGGERS output 7 stopped");
         Processor.AssertCoreReceived("POL_EOS output 1 plays Audio/AudioThemes/Castle_Theme/EndOfSession.Wav (once)");
     }
+    [Fact]
+    public void ADroppedCoreConnectionLeavesTheProgramRunning()
+    {
+        // The poll timer writes to the dropped connection within five seconds.
+        QSYSClient._tcp_stream.Socket.Shutdown(System.Net.Sockets.SocketShutdown.Both);
+        System.Threading.Thread.Sleep(5500);
+        Assert.Equal("PREVIEWTHEMENAME = " + _themes[1], _panel.Send("analog PREVIEWTHEME 2").Last());
+    }
+
+    [Fact]
+    public async System.Threading.Tasks.Task HostProgramEndsWithItsInputWhileTheCoreStaysConnected()
+    {
+        var start = new System.Diagnostics.ProcessStartInfo("dotnet")
+        {
+            WorkingDirectory = Processor.Root,
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+        };
+        start.ArgumentList.Add(Path.Combine(System.AppContext.BaseDirectory, "example.dll"));
+        start.ArgumentList.Add("LC_PELVIREL_AUDIOCONTROLLER_ILLUM");
+        using (var host = System.Diagnostics.Process.Start(start))
+        {
+            try
+            {
+                var connected = System.Threading.Tasks.Task.Run(() =>
+                {
+                    string line;
+                    while ((line = host.StandardOutput.ReadLine()) != null && !line.StartsWith("TO CORE")) { }
+                    host.StandardOutput.ReadToEndAsync();
+                    return line != null;
+                });
+                Assert.True(await connected.WaitAsync(System.TimeSpan.FromSeconds(20)));
+                host.StandardInput.Close();
+                Assert.True(host.WaitForExit(20000));
+            }
+            finally
+            {
+                if (!host.HasExited) host.Kill();
+            }
+        }
+    }
 }

@@ -45,6 +45,22 @@ public class RunLogTests
     }
 
     [Fact]
+    public void TriggerAfterStopJoinsTheSessionAndAStartThenStaysOpen()
+    {
+        _panel.Send("push START_RUN");
+        LogEvent(1, "Door", 1);
+        var stop = new System.Threading.Thread(() => _panel.Send("push STOP_RUN"));
+        stop.Start();
+        System.Threading.Thread.Sleep(500);
+        LogEvent(1, "Gate", 1);
+        Assert.Equal("EVENTS_COUNT = 3", _panel.Send("analog RUN_SELECTED 1")[0]);
+        _panel.Send("push START_RUN");
+        stop.Join();
+        Assert.NotNull(LogEvent(1, "Late", 1));
+        Assert.Equal("EVENTS_COUNT = 2", _panel.Send("analog RUN_SELECTED 2")[0]);
+    }
+
+    [Fact]
     public void ResetStartsNumberingAgain()
     {
         _panel.Send("push START_RUN", "push START_RUN");

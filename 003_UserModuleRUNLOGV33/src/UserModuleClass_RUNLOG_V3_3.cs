@@ -348,19 +348,27 @@ namespace UserModule_RUNLOG_V3_3
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                     {
-                    __context__.SourceCodeLine = 199;
-                    // COUNT is cleared at stop as well. A new start clears it again before
-                    // writing.
-                    COUNT = (ushort) ( 0 ) ; 
+                    ushort STOPPED_RUN = 0;
+                    
+                    
                     __context__.SourceCodeLine = 201;
                     ((CrestronString)RUN_TEXT) .UpdateValue ( "Session "  
                         + Functions.ItoA (  (int) ( RUN_CUM ) ) + " Stopped"  ) ; 
+                    STOPPED_RUN = (ushort) ( RUN_CUM ) ; 
                     __context__.SourceCodeLine = 203;
                     // Delay counts hundredths of a second, so 500 keeps RUNNING_FB high for five
-                    // seconds after the stopped text is published.
+                    // seconds after the stopped text is published; a trigger in that time is
+                    // still added to the session. A start in that time keeps the new session open.
                     Functions.Delay (  (int) ( 500 ) ) ; 
-                    __context__.SourceCodeLine = 205;
-                    RUNNING_FB  .Value = (ushort) ( 0 ) ; 
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( RUN_CUM == STOPPED_RUN ) ))  ) 
+                        { 
+                        __context__.SourceCodeLine = 205;
+                        RUNNING_FB  .Value = (ushort) ( 0 ) ; 
+                        __context__.SourceCodeLine = 199;
+                        // COUNT is cleared when the session closes. A new start clears it again
+                        // before writing.
+                        COUNT = (ushort) ( 0 ) ; 
+                        } 
                     
                     
                     }
@@ -733,10 +741,6 @@ namespace UserModule_RUNLOG_V3_3
             return this;
             }
             
-        /// <summary>
-        /// This handler is attached through OnDigitalChange, so it runs on both the rising and the
-        /// falling edge. One press and release of a button sends the play string twice.
-        /// </summary>
         object EVENT_PLAYBACK_10_OnChange_7 ( Object __EventInfo__ )
         
             { 
@@ -932,10 +936,10 @@ namespace UserModule_RUNLOG_V3_3
             NVR_STOPPED.OnDigitalPush.Add( new InputChangeHandlerWrapper( NVR_STOPPED_OnPush_5, false ) );
             RUN_PLAYBACK.OnDigitalPush.Add( new InputChangeHandlerWrapper( RUN_PLAYBACK_OnPush_6, false ) );
             for( uint i = 0; i < 50; i++ )
-                EVENT_PLAYBACK_10[i+1].OnDigitalChange.Add( new InputChangeHandlerWrapper( EVENT_PLAYBACK_10_OnChange_7, false ) );
+                EVENT_PLAYBACK_10[i+1].OnDigitalPush.Add( new InputChangeHandlerWrapper( EVENT_PLAYBACK_10_OnChange_7, false ) );
                 
             for( uint i = 0; i < 50; i++ )
-                EVENT_PLAYBACK_5[i+1].OnDigitalChange.Add( new InputChangeHandlerWrapper( EVENT_PLAYBACK_5_OnChange_8, false ) );
+                EVENT_PLAYBACK_5[i+1].OnDigitalPush.Add( new InputChangeHandlerWrapper( EVENT_PLAYBACK_5_OnChange_8, false ) );
                 
             // SplusNVRAM declares no members.
             _SplusNVRAM.PopulateCustomAttributeList( true );

@@ -47,20 +47,27 @@ namespace QsysCoreStandIn
             new Thread(work) { IsBackground = true }.Start();
         }
 
+        /// <summary>Answers one connection's frames until the program closes or drops it.</summary>
         private void Serve(TcpClient client)
         {
-            using (var stream = client.GetStream())
+            try
             {
-                var frame = new List<byte>();
-                int b;
-                while ((b = stream.ReadByte()) >= 0)
+                using (var stream = client.GetStream())
                 {
-                    if (b != 0) { frame.Add((byte)b); continue; }
-                    var answer = Answer(Encoding.UTF8.GetString(frame.ToArray()));
-                    frame.Clear();
-                    var bytes = Encoding.UTF8.GetBytes(answer.ToString(Formatting.None) + "\0");
-                    stream.Write(bytes, 0, bytes.Length);
+                    var frame = new List<byte>();
+                    int b;
+                    while ((b = stream.ReadByte()) >= 0)
+                    {
+                        if (b != 0) { frame.Add((byte)b); continue; }
+                        var answer = Answer(Encoding.UTF8.GetString(frame.ToArray()));
+                        frame.Clear();
+                        var bytes = Encoding.UTF8.GetBytes(answer.ToString(Formatting.None) + "\0");
+                        stream.Write(bytes, 0, bytes.Length);
+                    }
                 }
+            }
+            catch (IOException)
+            {
             }
         }
 

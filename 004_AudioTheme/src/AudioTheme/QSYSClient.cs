@@ -25,16 +25,22 @@ namespace AudioTheme {
             _tcp_stream = tcp.GetStream();
 
             // Fires at once and then every 5000 ms, each time sending a NoOp and then a
-            // GetComponents request on the shared stream.
+            // GetComponents request on the shared stream. A failed write, such as on a dropped
+            // connection, is printed and the timer keeps running.
             _poll = new System.Threading.Timer((o) => {
-                Rpc.Send(_tcp_stream, new NoOp());
-                Rpc.Send(_tcp_stream, new GetComponents());
+                try {
+                    Rpc.Send(_tcp_stream, new NoOp());
+                    Rpc.Send(_tcp_stream, new GetComponents());
+                } catch (Exception ex) {
+                    Console.WriteLine("Poll exception {0}", ex.Message);
+                }
             }, null, 0, 5000);
 
 
             // This is the only reader of the shared stream. It stops when ReadResponseObject
             // returns null, which happens at end of stream, on a read error, or when a frame is
-            // not a JSON object.
+            // not a JSON object. It is a background thread, so it does not keep the program
+            // running.
             var watcher = new System.Threading.Thread(() => {
                 try {
                     var obj = Rpc.ReadResponseObject(_tcp_stream);
@@ -68,7 +74,7 @@ namespace AudioTheme {
 
                 Console.WriteLine("LEFT WATCHER THREAD");
 
-            });
+            }) { IsBackground = true };
             watcher.Start();
         }
 
@@ -162,7 +168,7 @@ namespace AudioTheme {
                     jsonrpc = "2.0",
                     method = method,
                     @params = data,
-                    id = Rpc.id++
+                    id = System.Threading.Interlocked.Increment(ref Rpc.id) - 1
                 };
                 var json = SimplSharpNewtonsoft.JsonConvert.SerializeObject(payload);
                 Console.WriteLine("TO CORE : {0}", json);
