@@ -1,5 +1,5 @@
 using System;
-using SimplSharpNewtonsoft = Newtonsoft.Json;
+using Newtonsoft.Json;
 using System.Text;
 using System.Net.Sockets;
 using Newtonsoft.Json.Linq;
@@ -80,16 +80,14 @@ namespace AudioTheme {
 
 
         public static void LoopPlayerPlayFile(string playername, string filename, int output) {
-            var stream = _tcp_stream;
-            Rpc.Send(stream, new LoopPlaySingle() {
+            Rpc.Send(_tcp_stream, new LoopPlaySingle() {
                 Files = new[]{ new QsysFile() { Name = filename, Mode="mono", Output = output } },
                 Name = playername,
             });
         }
 
         public static void LoopPlayerPlayFileLoop(string playername, string filename, int output) {
-            var stream = _tcp_stream;
-            Rpc.Send(stream, new LoopPlayLoop() {
+            Rpc.Send(_tcp_stream, new LoopPlayLoop() {
                 Files = new[] { new QsysFile() { Name = filename, Mode = "mono", Output = output } },
                 Name = playername,
             });
@@ -124,7 +122,7 @@ namespace AudioTheme {
                     Console.WriteLine("FROM CORE : {0}", line);
                     // The "as" cast gives null for a JSON array or scalar, so either one ends the
                     // watcher loop.
-                    return SimplSharpNewtonsoft.JsonConvert.DeserializeObject(line) as JObject;
+                    return JsonConvert.DeserializeObject(line) as JObject;
                 } catch (ArgumentException ex) {
                     Console.WriteLine("  parse error : {0}\r\n", ex.Message);
                     return null;
@@ -150,7 +148,7 @@ namespace AudioTheme {
                     var line = Encoding.UTF8.GetString(buf.ToArray());
 
                     Console.WriteLine("FROM CORE : {0}", line);
-                    SimplSharpNewtonsoft.JsonConvert.DeserializeObject(line);
+                    JsonConvert.DeserializeObject(line);
 
                     return true;
                 } catch (ArgumentException ex) {
@@ -170,7 +168,7 @@ namespace AudioTheme {
                     @params = data,
                     id = System.Threading.Interlocked.Increment(ref Rpc.id) - 1
                 };
-                var json = SimplSharpNewtonsoft.JsonConvert.SerializeObject(payload);
+                var json = JsonConvert.SerializeObject(payload);
                 Console.WriteLine("TO CORE : {0}", json);
                 var bytes = Encoding.UTF8.GetBytes(json);
                 // The timer thread and callers share this stream. The lock keeps each message and
