@@ -409,7 +409,7 @@ namespace UserModule_LC_PELVIREL_AUDIOCONTROLLER_ILLUM
                 // read after the assignment and sent on SFXBUTTONSSIG.
                 AudioTheme.AudioFXclass . setFiletoButton ( (int)( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) )) ; 
                 __context__.SourceCodeLine = 170;
-                SFXBUTTONSSIG  .  UpdateValue ( AudioTheme . AudioFXclass . SFXTriggerButtons_XSIG  ) ; 
+                SFXBUTTONSSIG  .  UpdateValue ( AudioTheme . AudioFXclass . SFXButtons_XSIG  ) ; 
                 
                 
             }
@@ -568,7 +568,7 @@ public override object FunctionMain (  object __obj__ )
         __context__.SourceCodeLine = 244;
         SFXTAGSIG  .  UpdateValue ( AudioTheme . AudioFXclass . SFX_tags_XSIG  ) ; 
         __context__.SourceCodeLine = 246;
-        SFXBUTTONSSIG  .  UpdateValue ( AudioTheme . AudioFXclass . SFXTriggerButtons_XSIG  ) ; 
+        SFXBUTTONSSIG  .  UpdateValue ( AudioTheme . AudioFXclass . SFXButtons_XSIG  ) ; 
         __context__.SourceCodeLine = 247;
         SFXTRIGGERBUTTONSSIG  .  UpdateValue ( AudioTheme . AudioFXclass . SFXTrigger_XSIG  ) ; 
         __context__.SourceCodeLine = 248;

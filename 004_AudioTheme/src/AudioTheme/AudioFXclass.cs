@@ -26,7 +26,7 @@ namespace AudioTheme
 
 
         public static Dictionary<int, sfxfile> SFXButtons;
-        public static string SFXTriggerButtons_XSIG;
+        public static string SFXButtons_XSIG;
 
         public static Dictionary<int, sfxfile> Triggers;
         public static string SFXTrigger_XSIG;
@@ -169,7 +169,7 @@ namespace AudioTheme
                 // Each byte becomes one char with the same value (0–255), so the string carries
                 // the raw XSig bytes. A text encoding such as UTF-8 would change bytes above 127.
                 // The writer is disposed before ToArray so every token is in the stream.
-                SFXTriggerButtons_XSIG = new string(ms.ToArray().Select(b => (char)b).ToArray());
+                SFXButtons_XSIG = new string(ms.ToArray().Select(b => (char)b).ToArray());
 
             }
         }
@@ -341,7 +341,7 @@ namespace AudioTheme
 
                     }
                 }
-                SFXTriggerButtons_XSIG = new string(ms.ToArray().Select(b => (char)b).ToArray());
+                SFXButtons_XSIG = new string(ms.ToArray().Select(b => (char)b).ToArray());
 
             }
         }
