@@ -405,7 +405,7 @@ namespace AudioTheme
                 {
                     try
                     {
-                        GetSFXRecursive(fxDir, commonThemeSFX);
+                        GetSFXFiles(fxDir, commonThemeSFX);
                     }
                     catch (Exception e)
                     {
@@ -423,7 +423,7 @@ namespace AudioTheme
             // Directory.GetDirectories order, which is not guaranteed to be sorted.
             foreach (var themePath in themePaths)
             {
-                if (themePath.TrimEnd(Convert.ToChar("/")).Contains("Theme"))
+                if (themePath.TrimEnd('/').Contains("Theme"))
                 {
                     CrestronConsole.PrintLine("themePath", themePath);
 
@@ -526,7 +526,7 @@ namespace AudioTheme
 
             try
             {
-                GetSFXRecursive(commonSFXpath, tempTheme);
+                GetSFXFiles(commonSFXpath, tempTheme);
 
             }
             catch (System.IO.DirectoryNotFoundException)
@@ -543,7 +543,7 @@ namespace AudioTheme
 
             try
             {
-                GetSFXRecursive(themesfxpath, tempTheme);
+                GetSFXFiles(themesfxpath, tempTheme);
 
             }
             catch (System.IO.DirectoryNotFoundException)
@@ -599,25 +599,25 @@ namespace AudioTheme
         /// Reads the files in fxPath and in its direct subfolders only. Files nested deeper are not
         /// collected. A missing fxPath adds nothing and does not throw.
         /// </summary>
-        private static void GetSFXRecursive(string fxPath, Theme temptheme)
+        private static void GetSFXFiles(string fxPath, Theme temptheme)
         {
             CrestronConsole.PrintLine(@"Getting SFX Files : {0}", Directory.Exists(fxPath));
             if (Directory.Exists(fxPath))
             {
-                foreach (var files in Directory.GetFiles(fxPath))
+                foreach (var file in Directory.GetFiles(fxPath))
                 {
-                    CrestronConsole.PrintLine(files);
-                    temptheme.SoundFXFiles.Add(new sfxfile { Button = GetButtonName(files), Tags = GetTags(files), Filename = Path.GetFileName(files), FullPath = files, QSYSPath = getQsysPath(files) });
+                    CrestronConsole.PrintLine(file);
+                    temptheme.SoundFXFiles.Add(new sfxfile { Button = GetButtonName(file), Tags = GetTags(file), Filename = Path.GetFileName(file), FullPath = file, QSYSPath = getQsysPath(file) });
                 }
 
 
-                foreach (var files in Directory.GetDirectories(fxPath))
+                foreach (var folder in Directory.GetDirectories(fxPath))
                 {
-                    CrestronConsole.PrintLine(files);
-                    foreach (var files2 in Directory.GetFiles(files))
+                    CrestronConsole.PrintLine(folder);
+                    foreach (var file in Directory.GetFiles(folder))
                     {
-                        CrestronConsole.PrintLine(files2);
-                        temptheme.SoundFXFiles.Add(new sfxfile { Button = GetButtonName(files2), Tags = GetTags(files2), Filename = Path.GetFileName(files2), FullPath = files2, QSYSPath = getQsysPath(files2) });
+                        CrestronConsole.PrintLine(file);
+                        temptheme.SoundFXFiles.Add(new sfxfile { Button = GetButtonName(file), Tags = GetTags(file), Filename = Path.GetFileName(file), FullPath = file, QSYSPath = getQsysPath(file) });
                     }
 
                 }
@@ -626,9 +626,9 @@ namespace AudioTheme
 
         private static void GetPOLFiles(string fxPath, Theme temptheme)
         {
-            foreach (var files in Directory.GetFiles(fxPath))
+            foreach (var file in Directory.GetFiles(fxPath))
             {
-                temptheme.PatternOfLifeFiles.Add(new sfxfile { Button = GetButtonName(files), Filename = Path.GetFileName(files), FullPath = files, QSYSPath = getQsysPath(files) });
+                temptheme.PatternOfLifeFiles.Add(new sfxfile { Button = GetButtonName(file), Filename = Path.GetFileName(file), FullPath = file, QSYSPath = getQsysPath(file) });
             }
         }
 
@@ -655,12 +655,12 @@ namespace AudioTheme
             throw new Exception("No network adapters with an IPv4 address in the system!");
         }
 
-        private static List<string> GetTags(string files)
+        private static List<string> GetTags(string file)
         {
             // The part before the first "_" is the button name and the remaining parts are tags.
             // "Door_Creak_Interior.wav" gives tags "Creak" and "Interior". A name without "_"
             // gives an empty list.
-            var filenamenoext = Path.GetFileNameWithoutExtension(files).Split(char.Parse("_"));
+            var filenamenoext = Path.GetFileNameWithoutExtension(file).Split('_');
             String[] subArray = new string[filenamenoext.Length - 1];
             for(int j = 1; j < filenamenoext.Length; j++)
             {
@@ -676,14 +676,14 @@ namespace AudioTheme
         {
             // The trailing separator is trimmed so GetFileName returns the last folder name. The
             // text before the first "_" is the theme name, so "Forest_SubTheme" gives "Forest".
-            return Path.GetFileName(Path.GetFullPath(path).TrimEnd(Path.DirectorySeparatorChar)).Split(char.Parse("_"))[0];
+            return Path.GetFileName(Path.GetFullPath(path).TrimEnd(Path.DirectorySeparatorChar)).Split('_')[0];
         }
 
-        private static string GetButtonName(string files)
+        private static string GetButtonName(string file)
         {
             // Uses the name with its extension, so "Door_Creak.wav" gives "Door" but "Door.wav"
             // with no "_" gives "Door.wav".
-            return Path.GetFileName(files).Split(char.Parse("_"))[0];
+            return Path.GetFileName(file).Split('_')[0];
         }
 
         public static void updatevisibleSFXItems()
@@ -983,8 +983,7 @@ namespace AudioTheme
 
                     }
                 }
-                byte[] buffer = ms.ToArray();
-                XsigTags = new string(buffer.Select(b => (char)b).ToArray());
+                XsigTags = new string(ms.ToArray().Select(b => (char)b).ToArray());
 
 
             }
