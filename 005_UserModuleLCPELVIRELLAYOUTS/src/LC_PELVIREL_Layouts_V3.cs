@@ -69,7 +69,7 @@ namespace UserModule_LC_PELVIREL_LAYOUTS
             
             }
             
-        private void CHANGETHEME (SplusExecutionContext __context__, ushort INDEX ) 
+        private void CHANGELAYOUT (SplusExecutionContext __context__, ushort INDEX ) 
             { 
             
             __context__.SourceCodeLine = 102;
@@ -101,7 +101,7 @@ namespace UserModule_LC_PELVIREL_LAYOUTS
                 __context__.SourceCodeLine = 145;
                 // Applies the index last stored by the analog change handler. If that input never
                 // changed, NEWTHEME_V is still 0.
-                CHANGETHEME (  __context__ , (ushort)( NEWTHEME_V )) ; 
+                CHANGELAYOUT (  __context__ , (ushort)( NEWTHEME_V )) ; 
                 __context__.SourceCodeLine = 147;
                 // All six thumbnails are rebuilt because the root may have changed with the new
                 // layout.
@@ -250,7 +250,7 @@ public override object FunctionMain (  object __obj__ )
         __context__.SourceCodeLine = 209;
         // Layout 1 is applied at start so the title and the briefing and full-screen paths are
         // set. Zone thumbnails stay unset until a zone input changes or a layout is confirmed.
-        CHANGETHEME (  __context__ , (ushort)( 1 )) ; 
+        CHANGELAYOUT (  __context__ , (ushort)( 1 )) ; 
         __context__.SourceCodeLine = 212;
         LAYOUTSXSIG  .UpdateValue ( AudioThemeController . LayoutController . Layout_names_XSIG  ) ; 
         
