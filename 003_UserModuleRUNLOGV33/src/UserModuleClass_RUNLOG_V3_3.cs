@@ -741,7 +741,7 @@ namespace UserModule_RUNLOG_V3_3
             return this;
             }
             
-        object EVENT_PLAYBACK_10_OnChange_7 ( Object __EventInfo__ )
+        object EVENT_PLAYBACK_10_OnPush_7 ( Object __EventInfo__ )
         
             { 
             Crestron.Logos.SplusObjects.SignalEventArgs __SignalEventArg__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
@@ -771,7 +771,7 @@ namespace UserModule_RUNLOG_V3_3
             return this;
             }
             
-        object EVENT_PLAYBACK_5_OnChange_8 ( Object __EventInfo__ )
+        object EVENT_PLAYBACK_5_OnPush_8 ( Object __EventInfo__ )
         
             { 
             Crestron.Logos.SplusObjects.SignalEventArgs __SignalEventArg__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
@@ -936,10 +936,10 @@ namespace UserModule_RUNLOG_V3_3
             NVR_STOPPED.OnDigitalPush.Add( new InputChangeHandlerWrapper( NVR_STOPPED_OnPush_5, false ) );
             RUN_PLAYBACK.OnDigitalPush.Add( new InputChangeHandlerWrapper( RUN_PLAYBACK_OnPush_6, false ) );
             for( uint i = 0; i < 50; i++ )
-                EVENT_PLAYBACK_10[i+1].OnDigitalPush.Add( new InputChangeHandlerWrapper( EVENT_PLAYBACK_10_OnChange_7, false ) );
+                EVENT_PLAYBACK_10[i+1].OnDigitalPush.Add( new InputChangeHandlerWrapper( EVENT_PLAYBACK_10_OnPush_7, false ) );
                 
             for( uint i = 0; i < 50; i++ )
-                EVENT_PLAYBACK_5[i+1].OnDigitalPush.Add( new InputChangeHandlerWrapper( EVENT_PLAYBACK_5_OnChange_8, false ) );
+                EVENT_PLAYBACK_5[i+1].OnDigitalPush.Add( new InputChangeHandlerWrapper( EVENT_PLAYBACK_5_OnPush_8, false ) );
                 
             // SplusNVRAM declares no members.
             _SplusNVRAM.PopulateCustomAttributeList( true );
