@@ -992,7 +992,6 @@ namespace AudioTheme
 
         private static string getNames(List<sfxfile> polfiles)
         {
-            string _tempstring = String.Empty;
             using (MemoryStream ms = new MemoryStream())
             {
                 using (XSigTokenStreamWriter xSigMs = new XSigTokenStreamWriter(ms, true))
@@ -1005,10 +1004,9 @@ namespace AudioTheme
                         });
                     }
                 }
-                _tempstring = new string(ms.ToArray().Select(b => (char)b).ToArray());
+                return new string(ms.ToArray().Select(b => (char)b).ToArray());
 
             }
-            return _tempstring;
         }
 
         /// <summary>
